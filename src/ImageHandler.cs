@@ -38,7 +38,6 @@ namespace MvcApplication1.Models
             DatabaseEntities Database = new DatabaseEntities();
             IQueryable<rating> ratings = from x in Database.ratings
                                          where x.ImageId == id
-                                         && x.UserName.Equals(username)
                                          select x;
             double Sum = 0;
             int count = 0;
