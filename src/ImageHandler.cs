@@ -104,8 +104,8 @@ namespace MvcApplication1.Models
             img.UserName = username;
             db.images.Add(img);
             db.SaveChanges();
-            // Returns the highest id in the table after the insert.
-            int max = db.images.Select(x => x.Id).Max();
+            // SaveChanges sets the id the database gave the new row.
+            int max = img.Id;
             return max;
         }
     }
