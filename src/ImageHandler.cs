@@ -105,8 +105,7 @@ namespace MvcApplication1.Models
             db.images.Add(img);
             db.SaveChanges();
             // SaveChanges sets the id the database gave the new row.
-            int max = img.Id;
-            return max;
+            return img.Id;
         }
     }
 }
