@@ -61,10 +61,10 @@ namespace MvcApplication1.Models
         {
             List<ModelObject> arr = new List<ModelObject>();
             DatabaseEntities Database = new DatabaseEntities();
-            IQueryable<image> ratings = from x in Database.images
-                                        select x;
+            IQueryable<image> images = from x in Database.images
+                                       select x;
 
-            foreach(image img in ratings)
+            foreach(image img in images)
             {
                 ModelObject obj = new ModelObject();
                 obj.Image = "/Images/UserImages/" + img.Id + ".png";
@@ -81,11 +81,11 @@ namespace MvcApplication1.Models
         public ModelObject GetImageRatings(int id)
         {
             DatabaseEntities database = new DatabaseEntities();
-            IQueryable<image> ratings = from x in database.images
-                                        where x.Id == id
-                                        select x;
+            IQueryable<image> images = from x in database.images
+                                       where x.Id == id
+                                       select x;
 
-            foreach (image img in ratings)
+            foreach (image img in images)
             {
                 ModelObject obj = new ModelObject();
                 obj.Image = "/Images/UserImages/" + img.Id+".png";
